@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class SblFinish : MonoBehaviour
+{
+    public SblFinish()
+    {
+
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if(collision.tag == "myTag")
+        {
+            SomeBollLevelScr.instance.come();
+        }
+    }
+
+    private void OnTriggerExit2D(Collider2D collision)
+    {
+        if (collision.tag == "myTag")
+        {
+            SomeBollLevelScr.instance.goOut();
+        }
+    }
+}

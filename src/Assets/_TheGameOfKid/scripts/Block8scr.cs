@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Block8scr : MonoBehaviour {
+
+	
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
