@@ -147,7 +147,7 @@ public class BollScr : MonoBehaviour
     {
         if(collision.gameObject.tag == "myTag" && MyConst.isSound)
         {
-            v = MyConst.dist(rb.velocity.x, rb.velocity.y, collision.gameObject.GetComponent<Rigidbody2D>().velocity.x, collision.gameObject.GetComponent<Rigidbody2D>().velocity.y);
+            v = MyFunc.dist(rb.velocity.x, rb.velocity.y, collision.gameObject.GetComponent<Rigidbody2D>().velocity.x, collision.gameObject.GetComponent<Rigidbody2D>().velocity.y);
             if(v > 0.2f)
             {
                 metalS.volume = (v - 0.3f) / 5;

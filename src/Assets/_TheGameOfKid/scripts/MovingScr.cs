@@ -19,7 +19,7 @@ public class MovingScr : MonoBehaviour {
     void FixedUpdate() {
         if (isPos) {
             if (minSpeed != 0) {
-                posSpeed = startSpeed * (MyConst.dist(tr.position, nextPos) / allDist);
+                posSpeed = startSpeed * (MyFunc.dist(tr.position, nextPos) / allDist);
                 if (posSpeed < startSpeed * minSpeed) posSpeed = startSpeed * minSpeed;
             }
             tr.position = Vector3.MoveTowards(tr.position, nextPos, posSpeed);
@@ -39,7 +39,7 @@ public class MovingScr : MonoBehaviour {
         nextPos.y = next_y;
 
         startSpeed = spd;
-        allDist = MyConst.dist(pos, nextPos);
+        allDist = MyFunc.dist(pos, nextPos);
 
         isPos = true;
     }
@@ -48,7 +48,7 @@ public class MovingScr : MonoBehaviour {
         nextPos = next_pos;
 
         startSpeed = spd;
-        allDist = MyConst.dist(pos, nextPos);
+        allDist = MyFunc.dist(pos, nextPos);
 
         isPos = true;
     }

@@ -34,7 +34,7 @@ public class HelpDragScr : MonoBehaviour {
 			Touch tt;
 			tt = Input.GetTouch (0);
 			mp = Camera.main.ScreenToWorldPoint(tt.position);
-			float dist = MyConst.dist (mp, tr.position);
+			float dist = MyFunc.dist (mp, tr.position);
 
 			if (dist > 3) {
 				maxSpeed = 13;
@@ -60,7 +60,7 @@ public class HelpDragScr : MonoBehaviour {
 	public bool isNear(Transform tr1, Transform tr2){
 		Vector3 vec = Camera.main.ScreenToWorldPoint (tr2.position);
 		vec.z = 0;
-		if (MyConst.dist (vec, tr1.position) < 1f) {
+		if (MyFunc.dist (vec, tr1.position) < 1f) {
 			return true;
 		}
 		return false;

@@ -1,0 +1,9 @@
+// SKELETON
+using UnityEngine;
+
+public class part36scr : partScr
+{
+    public void load38()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// SKELETON
+using UnityEngine;
+
+public class ArrowAtEndScr : MonoBehaviour
+{
+    public void unblock()
+    {
+    }
+}

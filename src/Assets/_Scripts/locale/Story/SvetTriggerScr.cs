@@ -1,0 +1,9 @@
+// SKELETON
+using UnityEngine;
+
+public class SvetTriggerScr : MonoBehaviour
+{
+    public void refresh()
+    {
+    }
+}

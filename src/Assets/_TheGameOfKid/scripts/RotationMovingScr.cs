@@ -1,0 +1,9 @@
+// SKELETON
+using UnityEngine;
+
+public class RotationMovingScr : MonoBehaviour
+{
+    public void stagger(float time, float angle, float count)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// SKELETON
+using UnityEngine;
+
+public class DestroyTimerScr : MonoBehaviour
+{
+    public void disapper(float time)
+    {
+    }
+}

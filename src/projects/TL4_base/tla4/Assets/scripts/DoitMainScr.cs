@@ -1,0 +1,9 @@
+// SKELETON
+using UnityEngine;
+
+public class DoitMainScr : MonoBehaviour
+{
+    public void doThis()
+    {
+    }
+}

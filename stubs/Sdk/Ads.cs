@@ -1,0 +1,132 @@
+// Stand-ins for the three ad SDKs (GoogleMobileAds.Api, UnityEngine.Advertisements, AdColony): no ad service is
+// reached. Every request is filled at once and a shown ad plays to its end, calling the callback that the SDK has
+// for that; each shown ad is written with Debug.Log. AdNetwork.serving = false makes all of them serve none.
+using System;
+using UnityEngine;
+
+namespace UnityEngine
+{
+	internal static class AdNetwork
+	{
+		internal static bool serving = true;
+	}
+}
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback { get; set; }
+	}
+
+	public static class Advertisement
+	{
+		public static bool IsReady(string placementId) { return AdNetwork.serving; }
+
+		public static void Show() { Debug.Log("ad: Unity Ads video"); }
+
+		public static void Show(string placementId, ShowOptions showOptions)
+		{
+			Debug.Log("ad: Unity Ads " + placementId);
+			showOptions.resultCallback?.Invoke(ShowResult.Finished);
+		}
+	}
+}
+
+namespace AdColony
+{
+	public class AppOptions
+	{
+	}
+
+	public class AdOptions
+	{
+	}
+
+	public class InterstitialAd
+	{
+		public string ZoneId;
+	}
+
+	public static class Ads
+	{
+		public static event Action<InterstitialAd> OnRequestInterstitial;
+		public static event Action<InterstitialAd> OnExpiring;
+		public static event Action<string, bool, string, int> OnRewardGranted;
+
+		public static void Configure(string appId, AppOptions appOptions, params string[] zoneIds) { }
+
+		public static void RequestInterstitialAd(string zoneId, AdOptions adOptions)
+		{
+			if (AdNetwork.serving) OnRequestInterstitial?.Invoke(new InterstitialAd { ZoneId = zoneId });
+		}
+
+		public static void ShowAd(InterstitialAd ad)
+		{
+			Debug.Log("ad: AdColony " + ad.ZoneId);
+			OnRewardGranted?.Invoke(ad.ZoneId, true, "reward", 1);
+		}
+	}
+}
+
+namespace GoogleMobileAds.Api
+{
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public AdRequest Build() { return new AdRequest(); }
+		}
+	}
+
+	public class Reward : EventArgs
+	{
+		public string Type { get; set; }
+		public double Amount { get; set; }
+	}
+
+	public static class MobileAds
+	{
+		public static void Initialize(string appId) { }
+	}
+
+	public class InterstitialAd
+	{
+		bool loaded;
+
+		public InterstitialAd(string adUnitId) { }
+
+		public void LoadAd(AdRequest request) { loaded = AdNetwork.serving; }
+
+		public bool IsLoaded() { return loaded; }
+
+		public void Show()
+		{
+			loaded = false;
+			Debug.Log("ad: AdMob interstitial");
+		}
+	}
+
+	public class RewardBasedVideoAd
+	{
+		static readonly RewardBasedVideoAd instance = new RewardBasedVideoAd();
+		bool loaded;
+
+		public static RewardBasedVideoAd Instance { get { return instance; } }
+
+		public event EventHandler<Reward> OnAdRewarded;
+
+		public void LoadAd(AdRequest request, string adUnitId) { loaded = AdNetwork.serving; }
+
+		public bool IsLoaded() { return loaded; }
+
+		public void Show()
+		{
+			loaded = false;
+			Debug.Log("ad: AdMob rewarded video");
+			OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+		}
+	}
+}
