@@ -27,7 +27,8 @@ public abstract class GameTest : IDisposable
 		StoryScr.myTimer = 0;
 		LanguageManager.Instance.ChangeLanguage("en");
 		IAPButton.storePays = false;
-		AdNetwork.serving = true;
+		AdNetwork.unityAds = AdNetwork.adColony = AdNetwork.adMob = true;
+		AdNetwork.unityAdsResult = UnityEngine.Advertisements.ShowResult.Finished;
 	}
 
 	/// <summary>Scene 0, as Unity starts the game, then the menu that it loads.</summary>

@@ -1,14 +1,17 @@
 // Stand-ins for the three ad SDKs (GoogleMobileAds.Api, UnityEngine.Advertisements, AdColony): no ad service is
 // reached. Every request is filled at once and a shown ad plays to its end, calling the callback that the SDK has
-// for that; each shown ad is written with Debug.Log. AdNetwork.serving = false makes all of them serve none.
+// for that; each shown ad is written with Debug.Log. A test can make each of them serve none (AdNetwork), or a
+// Unity Ads video end skipped or failed.
 using System;
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 namespace UnityEngine
 {
 	internal static class AdNetwork
 	{
-		internal static bool serving = true;
+		internal static bool unityAds = true, adColony = true, adMob = true;
+		internal static ShowResult unityAdsResult = ShowResult.Finished;
 	}
 }
 
@@ -23,14 +26,14 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		public static bool IsReady(string placementId) { return AdNetwork.serving; }
+		public static bool IsReady(string placementId) { return AdNetwork.unityAds; }
 
 		public static void Show() { Debug.Log("ad: Unity Ads video"); }
 
 		public static void Show(string placementId, ShowOptions showOptions)
 		{
 			Debug.Log("ad: Unity Ads " + placementId);
-			showOptions.resultCallback?.Invoke(ShowResult.Finished);
+			showOptions.resultCallback?.Invoke(AdNetwork.unityAdsResult);
 		}
 	}
 }
@@ -60,7 +63,7 @@ namespace AdColony
 
 		public static void RequestInterstitialAd(string zoneId, AdOptions adOptions)
 		{
-			if (AdNetwork.serving) OnRequestInterstitial?.Invoke(new InterstitialAd { ZoneId = zoneId });
+			if (AdNetwork.adColony) OnRequestInterstitial?.Invoke(new InterstitialAd { ZoneId = zoneId });
 		}
 
 		public static void ShowAd(InterstitialAd ad)
@@ -98,7 +101,7 @@ namespace GoogleMobileAds.Api
 
 		public InterstitialAd(string adUnitId) { }
 
-		public void LoadAd(AdRequest request) { loaded = AdNetwork.serving; }
+		public void LoadAd(AdRequest request) { loaded = AdNetwork.adMob; }
 
 		public bool IsLoaded() { return loaded; }
 
@@ -118,7 +121,7 @@ namespace GoogleMobileAds.Api
 
 		public event EventHandler<Reward> OnAdRewarded;
 
-		public void LoadAd(AdRequest request, string adUnitId) { loaded = AdNetwork.serving; }
+		public void LoadAd(AdRequest request, string adUnitId) { loaded = AdNetwork.adMob; }
 
 		public bool IsLoaded() { return loaded; }
 
