@@ -159,7 +159,9 @@ public static class Scenes
 		Door(menu, "options", menu.menu.transform, 2, 1);
 		Door(menu, "stages", menu.menu.transform, 5, 2);
 		Door(menu, "donate", menu.menu.transform, 8, 3);
-		Trigger(Go("exit", menu.menu.transform, -10, -1.6f)).gameObject.AddComponent<MenuTriggersScr>().black = menu.black;
+		var exit = Trigger(Go("exit", menu.menu.transform, -10, -1.6f)).gameObject.AddComponent<MenuTriggersScr>();
+		exit.mode = 1;
+		exit.black = menu.black;
 		Trigger(Go("fin", menu.menu.transform, 11, -1.6f)).gameObject.AddComponent<MenuTriggersScr>();
 		var shape = Trigger(Go("shape", menu.menu.transform, 13, -3)).gameObject.AddComponent<MenuShapeScr>();
 		shape.corpse = Go("corpse", shape.transform, 0, 0, false);
