@@ -296,17 +296,22 @@ public static class Scenes
 		StoryUI();
 		SoundBar();
 		LevelMusic(fromLevel);
+		Go("andBri").AddComponent<AndBri>();
 		GameObject go = Go("story");
 		var story = go.AddComponent<StoryScr>();
 		story.musicBox = MusicBox();
 		story.corpse = Go("corpse", null, 0, 0, false);
 		foreach (int id in parts) Go("part" + id, go.transform, 0, 0, false);
-		story.parts = new GameObject[0];
 		extra?.Invoke();
 	}
 
 	static void Chapter0()
 	{
+		var st4 = Go("st4").AddComponent<St4Scr>();
+		st4.acsel = Go("acsel", null, -20, 10, false).AddComponent<AcselScr>();
+		st4.st8 = st4.st9 = st4.st10 = st4.st11 = new[] { st4.acsel.gameObject };
+		st4.lts = Label("text", null, -20, 5).gameObject.AddComponent<LocTextScr>();
+		st4.pause2 = Go("pause2", null, -20, 0, false);
 	}
 
 	static void Chapter1()

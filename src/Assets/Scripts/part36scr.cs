@@ -1,9 +1,24 @@
-// SKELETON
 using UnityEngine;
 
 public class part36scr : partScr
 {
+    public GameObject[] toDis;
+    public GameObject[] toEnab;
+
+    private void Awake()
+    {
+        partScr.instance = this;
+    }
+
     public void load38()
     {
+        for (int i = 0; i < toDis.Length; i++)
+        {
+            toDis[i].SetActive(false);
+        }
+        for (int i = 0; i < toEnab.Length; i++)
+        {
+            toEnab[i].SetActive(true);
+        }
     }
 }

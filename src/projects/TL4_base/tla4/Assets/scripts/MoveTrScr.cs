@@ -1,14 +1,20 @@
-// SKELETON
 using UnityEngine;
 
-public class MoveTrScr : MonoBehaviour
+public class MoveTrScr : PositionMovingScr
 {
-    public float speed;
-    public void setPos(float x, float y)
-    {
-    }
+	public void setPos(float x, float y)
+	{
+		transform.position = new Vector3(x, y, transform.position.z);
+	}
 
-    public void moveTo(float x, float y, bool local)
-    {
-    }
+	// relative: by (x, y) from where it is
+	public void moveTo(float x, float y, bool relative)
+	{
+		Vector3 pos = new Vector3(x, y, 0);
+		if (relative)
+		{
+			pos += transform.position;
+		}
+		goTo(pos, 0);
+	}
 }
