@@ -223,6 +223,82 @@ public class StoryTests : GameTest
 	}
 
 	[Fact]
+	public void TheDoitButtonShowsInItsPlaceAndDoesWhatTheLevelWires()
+	{
+		Play(5);
+		Host.Build(() =>
+		{
+			GameObject door = Scenes.Go("door");
+			door.AddComponent<AudioSource>();
+			Scenes.Go("doitPlace").AddComponent<DoitMainScr>().ds = door.AddComponent<DSPlaySoundScr>();
+		});
+		Send("doitPlace", "OnTriggerEnter2D", HeroCollider());
+		Assert.True(Active("ui/doit"));
+		Send("ui", "clkDoit");
+		Assert.True(Find("door").GetComponent<AudioSource>().isPlaying);
+		Send("doitPlace", "OnTriggerExit2D", HeroCollider());
+		Assert.False(Active("ui/doit"));
+	}
+
+	static void InWorldButton(string name, int type)
+	{
+		Host.Build(() =>
+		{
+			GameObject button = Scenes.Go(name);
+			button.AddComponent<SpriteRenderer>();
+			button.AddComponent<ButtonInGameScr>().type = type;
+		});
+	}
+
+	[Fact]
+	public void ChapterZerosInWorldButtonsWalkPauseAndLeave()
+	{
+		Play(7);
+		InWorldButton("right", 1);
+		InWorldButton("pause", 3);
+		InWorldButton("resume", 6);
+		InWorldButton("menu", 7);
+		Send("right", "OnMouseDown");
+		Host.Frames(10);
+		Send("right", "OnMouseUp");
+		Host.Frames(10);
+		Assert.Equal(-27 + 1.4f, HeroAt().x, 3);
+		Send("pause", "OnMouseUpAsButton");
+		Assert.True(Active("pause2"));
+		Assert.Equal(0, Time.timeScale);
+		Send("resume", "OnMouseUpAsButton");
+		Assert.False(Active("pause2"));
+		Assert.Equal(1, Time.timeScale);
+		Send("menu", "OnMouseUpAsButton");
+		Host.Frames(2);
+		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+	}
+
+	[Fact]
+	public void TheInWorldMusicSwitchStopsAndRestartsTheGameMusic()
+	{
+		Play(5);
+		Host.Build(() =>
+		{
+			GameObject go = Scenes.Go("musicSwitch");
+			go.AddComponent<SpriteRenderer>();
+			var button = go.AddComponent<ButtonInGameMusSouScr>();
+			button.On = new Sprite();
+			button.Off = new Sprite();
+			button.sClick = go.AddComponent<AudioSource>();
+		});
+		var sprite = Find("musicSwitch").GetComponent<SpriteRenderer>();
+		Send("musicSwitch", "OnMouseUpAsButton");
+		Assert.False(MyConst.isMusic);
+		Assert.False(MusicScr.instance.GetComponent<AudioSource>().isPlaying);
+		Assert.Same(Find("musicSwitch").GetComponent<ButtonInGameMusSouScr>().Off, sprite.sprite);
+		Send("musicSwitch", "OnMouseUpAsButton");
+		Assert.Equal(1, PlayerPrefs.GetInt("music", 0));
+		Assert.Equal("game music", MusicScr.instance.GetComponent<AudioSource>().clip.name);
+		Assert.True(MusicScr.instance.GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
 	public void PauseStopsTimeAndResumeRunsIt()
 	{
 		Play(5);
