@@ -24,6 +24,7 @@ public static class Program
 			if (line.Trim() != "") Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
 			PlayerPrefs.Save();
 		}
+		Host.Shutdown();
 		PlayerPrefs.Save();
 	}
 

@@ -73,6 +73,13 @@ namespace UnityEngine
 			Build(builders[activeScene.name]);
 		}
 
+		/// <summary>Destroys every object, as Unity does when the game quits.</summary>
+		public static void Shutdown()
+		{
+			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
+				DestroyTree(go);
+		}
+
 		public static void Frame()
 		{
 			Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
