@@ -134,6 +134,23 @@ public class MenuTests : GameTest
 		Assert.Equal(level, StoryScr.instance.nowLevel);
 	}
 
+	[Theory]
+	[InlineData(0, 30, 3)]
+	[InlineData(4, 0, 2)]
+	[InlineData(6, 33005, 3)]
+	[InlineData(7, 40, 4)]
+	[InlineData(11, 70, 5)]
+	public void EachDoorStartsItsLevel(int door, int level, int scene)
+	{
+		PlayerPrefs.SetInt("save", 30);
+		Launch();
+		Send("menu", "openDoor", door);
+		Send("menu", "doThis", 0);
+		Host.Frames(2);
+		Assert.Equal(scene, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(level, StoryScr.instance.nowLevel);
+	}
+
 	[Fact]
 	public void TheBonusDoorsOpenTheirChapters()
 	{

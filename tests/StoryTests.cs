@@ -155,6 +155,45 @@ public class StoryTests : GameTest
 		Assert.Equal(shown, Find("time").GetComponent<TextMesh>().text);
 	}
 
+	[Theory]
+	[InlineData(0, "left right up pause help")]
+	[InlineData(1, "right up pause help")]
+	[InlineData(2, "")]
+	[InlineData(3, "right up pause help preLeft")]
+	[InlineData(4, "left right up pause help")]
+	[InlineData(5, "left right up pause help restart")]
+	[InlineData(6, "pause help")]
+	public void EachUiStateShowsItsButtons(int state, string shown)
+	{
+		Play(5);
+		StoryUIscr.instance.setUIstate(5);
+		StoryUIscr.instance.setUIstate(state);
+		string[] names = { "left", "right", "up", "pause", "help", "restart", "preLeft" };
+		Assert.Equal(shown, string.Join(" ", System.Array.FindAll(names, n => Active("ui/" + n))));
+	}
+
+	[Fact]
+	public void DelayedTextsShowInTurnAtTheirTimes()
+	{
+		Play(48);
+		Host.Build(() =>
+		{
+			GameObject prize = Scenes.Go("prize");
+			prize.AddComponent<TextMesh>();
+			prize.AddComponent<LocTextScr>();
+			prize.AddComponent<choseThePrise>();
+		});
+		TextMesh text = Find("prize").GetComponent<TextMesh>();
+		Send("prize", "OnMouseDown");
+		Assert.Equal(LanguageManager.Instance.GetTextValue("text3_10"), text.text);
+		Host.Frames(145);
+		Assert.Equal(LanguageManager.Instance.GetTextValue("text3_10"), text.text);
+		Host.Frames(10);
+		Assert.Equal(LanguageManager.Instance.GetTextValue("text3_11"), text.text);
+		Host.Frames(150);
+		Assert.Equal(LanguageManager.Instance.GetTextValue("text3_08"), text.text);
+	}
+
 	[Fact]
 	public void TheOnScreenButtonsWalkTheHero()
 	{
