@@ -17,7 +17,7 @@ public static class Scenes
 	{
 		Host.RegisterScene(0, "start", Start);
 		Host.RegisterScene(1, "menu", Menu);
-		Host.RegisterScene(2, "chapter0", () => Chapter(new[] { 70 }, new[] { 0 }, Chapter0));
+		Host.RegisterScene(2, "chapter0", () => Chapter(new[] { 70 }, new[] { 0, 7, 9, 12 }, Chapter0));
 		Host.RegisterScene(3, "chapter1", () => Chapter(new[] { 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 34 }, new[] { 12, 24, 33 }, Chapter1));
 		Host.RegisterScene(4, "chapter2", () => Chapter(new[] { 35, 36, 39, 40, 41, 43, 44, 45 }, new[] { 35, 40 }, Chapter2));
 		Host.RegisterScene(5, "chapter3", () => Chapter(new[] { 46, 47, 48, 70 }, new[] { 46, 70 }, null));
