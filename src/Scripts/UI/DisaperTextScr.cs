@@ -51,13 +51,13 @@ public class DisaperTextScr : MonoBehaviour {
 
 			if(txt != null)
 			{
-				tc.a = ta * (1 - (time - disapearTime)/delay);
+				tc.a = ta * (1 - (time - delay)/disapearTime);
 				txt.color = tc;
 			}
 
 			if(img != null)
 			{
-				ic.a = ia * (1 - (time - disapearTime)/delay);
+				ic.a = ia * (1 - (time - delay)/disapearTime);
 				img.color = ic;
 			}
 		}

@@ -33,6 +33,7 @@ public class MovingScr : MonoBehaviour {
     }
 
     public void moveTo(float next_x, float next_y, float spd) {
+        pos = tr.position;
         posSpeed = spd;
         nextPos = pos;
         nextPos.x = next_x;
@@ -44,6 +45,7 @@ public class MovingScr : MonoBehaviour {
         isPos = true;
     }
     public void moveTo(Vector3 next_pos, float spd) {
+        pos = tr.position;
         posSpeed = spd;
         nextPos = next_pos;
 
