@@ -25,6 +25,9 @@ public abstract class GameTest : IDisposable
 		MyConst.fromGame = MyConst.disableBlock = MyConst.flag70 = MyConst.isDLC = false;
 		MyConst.adTime = MyConst.endTime = 0;
 		StoryScr.myTimer = 0;
+		StoryCam.pos = 0;
+		partScr.instance = null;
+		Physics2D.gravity = new Vector2(0, -9.81f);
 		LanguageManager.Instance.ChangeLanguage("en");
 		IAPButton.storePays = false;
 		AdNetwork.unityAds = AdNetwork.adColony = AdNetwork.adMob = true;
