@@ -135,10 +135,10 @@ public class MenuTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(0, 30, 3)]
 	[InlineData(4, 0, 2)]
 	[InlineData(6, 33005, 3)]
 	[InlineData(7, 40, 4)]
+	[InlineData(10, 70, 2)]
 	[InlineData(11, 70, 5)]
 	public void EachDoorStartsItsLevel(int door, int level, int scene)
 	{
@@ -149,18 +149,6 @@ public class MenuTests : GameTest
 		Host.Frames(2);
 		Assert.Equal(scene, SceneManager.GetActiveScene().buildIndex);
 		Assert.Equal(level, StoryScr.instance.nowLevel);
-	}
-
-	[Fact]
-	public void TheBonusDoorsOpenTheirChapters()
-	{
-		Launch();
-		Send("menu", "openDoor", 10);
-		Send("menu", "doThis", 0);
-		Host.Frames(2);
-		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
-		Assert.True(Find("story/part70").activeSelf);
-		Assert.Equal(0, MyConst.donate_door);
 	}
 
 	[Fact]

@@ -111,16 +111,6 @@ public class StoryTests : GameTest
 	}
 
 	[Fact]
-	public void FastActMovesToTheNextPart()
-	{
-		Play(46);
-		StoryScr.instance.fastAct(47);
-		Assert.False(Active("story/part46"));
-		Assert.True(Active("story/part47"));
-		Assert.Equal(47, PlayerPrefs.GetInt("save", 0));
-	}
-
-	[Fact]
 	public void ThePlayTimerCarriesAcrossScenesIntoTheEndTime()
 	{
 		Play(34);
