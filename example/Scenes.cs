@@ -113,7 +113,7 @@ public static class Scenes
 		Go("ads").AddComponent<MyAdsScr>();
 	}
 
-	static GameObject Door(MenuScr menu, string name, Transform parent, float x, int id, GameObject block = null)
+	static GameObject Door(string name, Transform parent, float x, int id, GameObject block = null)
 	{
 		GameObject door = Go(name, parent, x, -1.6f);
 		Trigger(door);
@@ -155,10 +155,10 @@ public static class Scenes
 		menu.soundOfLang.AddComponent<AudioSource>();
 		menu.aus = new[] { Sound("open", tr), Sound("refuse", tr), Sound("click", tr) };
 
-		Door(menu, "continue", menu.menu.transform, -1, 0);
-		Door(menu, "options", menu.menu.transform, 2, 1);
-		Door(menu, "stages", menu.menu.transform, 5, 2);
-		Door(menu, "donate", menu.menu.transform, 8, 3);
+		Door("continue", menu.menu.transform, -1, 0);
+		Door("options", menu.menu.transform, 2, 1);
+		Door("stages", menu.menu.transform, 5, 2);
+		Door("donate", menu.menu.transform, 8, 3);
 		var exit = Trigger(Go("exit", menu.menu.transform, -10, -1.6f)).gameObject.AddComponent<MenuTriggersScr>();
 		exit.mode = 1;
 		exit.black = menu.black;
@@ -168,7 +168,7 @@ public static class Scenes
 		shape.black = menu.black;
 
 		Transform options = menu.options.transform;
-		Door(menu, "back", options, -4, 8);
+		Door("back", options, -4, 8);
 		Trigger(Go("backTrigger", options, -8, -1.6f)).gameObject.AddComponent<MenuBackScr>();
 		menu.sound = Roller("sound", options, 0, true);
 		menu.music = Roller("music", options, 2, false);
@@ -186,22 +186,22 @@ public static class Scenes
 		info.GetComponent<InfoScr>().info.AddComponent<CloseOnMouseDownScr>();
 
 		Transform stages = menu.stages.transform;
-		Door(menu, "stage0", stages, 0, 4);
-		Door(menu, "stage13", stages, 2, 5, Lock(13));
-		Door(menu, "stage33005", stages, 4, 6, Lock(33005));
-		Door(menu, "stage40", stages, 6, 7, Lock(40));
-		Door(menu, "back", stages, -4, 8);
+		Door("stage0", stages, 0, 4);
+		Door("stage13", stages, 2, 5, Lock(13));
+		Door("stage33005", stages, 4, 6, Lock(33005));
+		Door("stage40", stages, 6, 7, Lock(40));
+		Door("back", stages, -4, 8);
 
 		Transform donate = menu.donate.transform;
-		Door(menu, "back", donate, -4, 8);
+		Door("back", donate, -4, 8);
 		menu.coin1 = Coin(donate, 1);
 		menu.coin2 = Coin(donate, 2);
 		menu.coin3 = Coin(donate, 3);
 		menu.dop_doors = Go("bonusDoors", donate, 0, 0, false);
-		Door(menu, "bonus1", menu.dop_doors.transform, 8, 10);
+		Door("bonus1", menu.dop_doors.transform, 8, 10);
 		GameObject block = Go("block", null, 0, 0);
 		block.AddComponent<DisableBlockScr>();
-		Door(menu, "bonus2", menu.dop_doors.transform, 10, 11, block);
+		Door("bonus2", menu.dop_doors.transform, 10, 11, block);
 		menu.thanks = Go("thanks", donate, 6, 2, false);
 		menu.thanks.AddComponent<Rigidbody2D>();
 		menu.thanks.AddComponent<BoxCollider2D>();
