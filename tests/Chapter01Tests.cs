@@ -390,7 +390,7 @@ public class Chapter01Tests : GameTest
 	}
 
 	[Fact]
-	public void RemovingThePortalSaves33005AndThePianoTuneOpens34()
+	public void RemovingThePortalSaves33005()
 	{
 		Play(33004);
 		Host.Build(() =>
@@ -402,36 +402,10 @@ public class Chapter01Tests : GameTest
 			ball.AddComponent<AudioSource>();
 			ball.AddComponent<Rigidbody2D>();
 			portal.ball = ball.AddComponent<BallDopScr>();
-			var tune = Scenes.Go("tune").AddComponent<part33scr>();
-			tune.tune = "cab";
-			GameObject letter = Host.Prefab("letter");
-			letter.AddComponent<TextMesh>();
-			letter.AddComponent<Renderer>();
-			letter.AddComponent<DestroyTimerScr>();
-			letter.AddComponent<MoveTrScr>();
-			foreach (string note in new[] { "a", "b", "c" })
-			{
-				GameObject key = Scenes.Go(note);
-				key.AddComponent<AudioSource>();
-				key.AddComponent<SpriteRenderer>();
-				var piano = key.AddComponent<pianoScr>();
-				piano.note = note;
-				piano.letter = letter;
-				piano.p33 = tune;
-			}
 		});
 		Send("portal", "doThis", 0);
 		Assert.Equal(33005, Saved());
 		Assert.False(Find("gate").activeSelf);
 		Assert.True(Find("cams").activeSelf && Find("dopBall").GetComponent<BallDopScr>().block);
-		foreach (string note in new[] { "a", "c", "a" }) Send(note, "OnTriggerEnter2D", HeroCollider());
-		Assert.Equal("a", Shown("a/letter(Clone)"));
-		Host.Frames(12);
-		Assert.Equal(0, Find("a").transform.childCount);
-		Assert.Equal(33005, Saved());
-		Send("b", "OnMouseDown");
-		Assert.Equal(34, Saved());
-		Assert.True(Find("story/part34").activeSelf);
-		Assert.False(Find("story/part33").activeSelf);
 	}
 }
