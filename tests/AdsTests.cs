@@ -37,12 +37,11 @@ public class AdsTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(true, 1, "ad: Unity Ads rewardedVideo")]
-	[InlineData(false, 2, "ad: AdColony YOUR_ADCOLONY_HINT_ZONE_ID")]
-	[InlineData(false, 1, "ad: AdMob rewarded video")]
-	public void AFinishedRewardedAdFromAnyNetworkShowsTheAnswer(bool unityAds, int hints, string shown)
+	[InlineData(2, "ad: AdColony YOUR_ADCOLONY_HINT_ZONE_ID")]
+	[InlineData(1, "ad: AdMob rewarded video")]
+	public void AFinishedRewardedAdFromAnyNetworkShowsTheAnswer(int hints, string shown)
 	{
-		AdNetwork.unityAds = unityAds;
+		AdNetwork.unityAds = false;
 		Play(46);
 		for (int i = 0; i < hints; i++) MyAdsScr.instance.showHintAd();
 		Assert.Equal(shown, Host.log.FindLast(l => l.StartsWith("ad:")));

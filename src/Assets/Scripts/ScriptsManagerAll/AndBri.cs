@@ -27,7 +27,6 @@ public class AndBri : MonoBehaviour
         Microphone.End(null);
     }
 
-    // Android's SoundMeter: the peak of the latest samples, 32767 for full scale, over 2700, smoothed
     public float getAmplitudeEMA()
     {
         mic.GetData(samples, (Microphone.GetPosition(null) - samples.Length + mic.samples) % mic.samples);

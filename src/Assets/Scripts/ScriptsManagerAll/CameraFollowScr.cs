@@ -39,14 +39,8 @@ public class CameraFollowScr : MonoBehaviour
         }
     }
 
-    // time of the move: 0 is at once
     public void setPlace(float x, float y, float time = 0)
     {
-        if (time > 0)
-        {
-            moveToPlace(x, y, MyFunc.dist(tr.position, new Vector3(x, y, 0)) / time);
-            return;
-        }
         isMoving = false;
         tr.position = new Vector3(x, y, tr.position.z);
     }

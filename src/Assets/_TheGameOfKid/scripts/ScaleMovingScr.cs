@@ -1,23 +1,19 @@
 using UnityEngine;
 
-public class ScaleMovingScr : MonoBehaviour
-{
+public class ScaleMovingScr : MonoBehaviour {
     // a FixedUpdate step
     public float speed;
     private Vector3 scale;
 
-    private void Awake()
-    {
+    private void Awake() {
         scale = transform.localScale;
     }
 
-    void FixedUpdate()
-    {
+    void FixedUpdate() {
         transform.localScale = Vector3.MoveTowards(transform.localScale, scale, speed);
     }
 
-    public void changeTo(Vector3 new_scale)
-    {
+    public void changeTo(Vector3 new_scale) {
         scale = new_scale;
     }
 }

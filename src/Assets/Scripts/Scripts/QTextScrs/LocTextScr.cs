@@ -6,28 +6,12 @@ public class LocTextScr : MonoBehaviour
 {
     public string key = "";
     private TextMesh tm;
-    private List<Delayed> queue = new List<Delayed>();
-
-    private class Delayed
-    {
-        public string key;
-        public float time;
-        public int soundId;
-    }
+    private Queue<string> laterKeys = new Queue<string>();
+    private Queue<int> laterSounds = new Queue<int>();
 
     private void Awake()
     {
         refresh();
-    }
-
-    void Update()
-    {
-        while (queue.Count > 0 && queue[0].time <= Time.time)
-        {
-            Delayed d = queue[0];
-            queue.RemoveAt(0);
-            show(d.key, d.soundId);
-        }
     }
 
     // the text of new_key after delay seconds, with the sound sound_id when it shows
@@ -38,8 +22,14 @@ public class LocTextScr : MonoBehaviour
             show(new_key, sound_id);
             return;
         }
-        Delayed d = new Delayed { key = new_key, time = Time.time + delay, soundId = sound_id };
-        queue.Insert(queue.FindLastIndex(q => q.time <= d.time) + 1, d);
+        laterKeys.Enqueue(new_key);
+        laterSounds.Enqueue(sound_id);
+        Invoke("showLater", delay);
+    }
+
+    public void showLater()
+    {
+        show(laterKeys.Dequeue(), laterSounds.Dequeue());
     }
 
     private void show(string new_key, int sound_id)

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// returnRope takes it back to where it started
 public class LikeRopeScr : PositionMovingScr
 {
     private SpriteRenderer sr;
