@@ -318,12 +318,20 @@ public static class Scenes
 	{
 		Transform story = Host.Find("story").transform;
 		story.GetComponent<StoryScr>().parts = new[] { 12, 13, 15 }.Select(id => Go("part" + id, story, 0, 0, false)).ToArray();
+		Transform part13 = story.Find("part13");
+		var deadEnd = part13.gameObject.AddComponent<Triger14bscr>();
+		deadEnd.lt = Label("say", part13, 24, 3).gameObject.AddComponent<LocTextScr>();
+		deadEnd.go1 = Go("wall1", part13, 28.91f, -3, false, typeof(PositionMovingScr));
+		deadEnd.go2 = Go("wall2", part13, 28.87f, 3, false, typeof(PositionMovingScr));
+		Go("hint", part13, 18, -3).AddComponent<EnabAcs>().text = Go("hintText", part13, 18, 0, false);
+		Go("screen2", part13, 40, -3).AddComponent<StoryCam>().dir = 2;
 		var start = Go("startStory").AddComponent<StartStory>();
 		start.arL = Go("arL");
 		start.arR = Go("arR");
 		start.arR.AddComponent<Rigidbody2D>();
 		start.arU = Go("arU");
-		start.arHelp = Go("arHelp");
+		start.arHelp = Go("arHelp", null, 0, 0, true, typeof(Rigidbody2D), typeof(HelpDragScr));
+		start.arHelp.GetComponent<HelpDragScr>().lrs = Go("helpRope", null, 10.7f, 0).AddComponent<LikeRopeScr>();
 		start.arPause = Go("arPause");
 	}
 

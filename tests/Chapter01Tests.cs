@@ -224,57 +224,42 @@ public class Chapter01Tests : GameTest
 	}
 
 	[Fact]
-	public void TheTutorialScreenSaves13AndTheHelpArrowDraggedOntoItsButtonShowsIt()
+	public void TheTutorialScreenSaves13AndTheHelpArrowDraggedOntoItsButtonAtTheDeadEndSaves14AndOpensIt()
 	{
 		Play(12);
-		GameObject arrow = StartStory.instance.arHelp;
-		arrow.AddComponent<Rigidbody2D>();
-		var drag = arrow.AddComponent<HelpDragScr>();
-		Host.Build(() =>
-		{
-			Scenes.Go("screen").AddComponent<StoryCam>();
-			Scenes.Go("enab").AddComponent<EnabAcs>().text = Scenes.Go("hint", null, 0, 0, false);
-			partScr.instance = Scenes.Go("part").AddComponent<partScr>();
-			drag.lrs = Scenes.Go("rope", null, 5, 5).AddComponent<LikeRopeScr>();
-		});
-		Find("rope").transform.position = new Vector3(5, 0, 0);
+		Host.Build(() => Scenes.Go("screen").AddComponent<StoryCam>().toEnab = new[] { Find("story/part13") });
+		Find("helpRope").transform.position = new Vector3(10.7f, 5, 0);
 		Send("screen", "OnTriggerEnter2D", HeroCollider());
 		Assert.Equal(13, Saved());
 		Assert.Equal(11.8f, HeroScr.instance.getX());
 		Assert.Equal(new Vector3(20, 0, -10), Find("camera").transform.position);
-		Send("enab", "OnTriggerEnter2D", HeroCollider());
-		Assert.True(Find("hint").activeSelf);
+		Send("story/part13/hint", "OnTriggerEnter2D", HeroCollider());
+		Assert.True(Find("story/part13/hintText").activeSelf);
+		Send("story/part13", "OnTriggerEnter2D", HeroCollider());
+		Assert.True(Find("story/part13/wall1").activeSelf && Find("story/part13/wall2").activeSelf);
+		Assert.Equal("Dead end!", Shown("story/part13/say"));
 		Host.Touch(0, 1550, 930, TouchPhase.Began);
 		Send("arHelp", "OnMouseDown");
 		Host.Frames(130);
-		Assert.False(arrow.activeSelf);
+		Assert.Equal("Maybe you need some help?", Shown("story/part13/say"));
+		Assert.False(StartStory.instance.arHelp.activeSelf);
 		Assert.True(Find("ui/help").activeSelf);
-		Assert.Equal(new Vector3(5, 5, 0), Find("rope").transform.position);
+		Assert.Equal(new Vector3(10.7f, 0, 0), Find("helpRope").transform.position);
+		Assert.Equal(14, Saved());
+		Host.Frames(80);
+		Assert.Equal(new Vector3(28.91f, -10, 0), Find("story/part13/wall1").transform.position);
+		Assert.Equal(new Vector3(28.87f, 10, 0), Find("story/part13/wall2").transform.position);
 	}
 
 	[Fact]
-	public void AtLevel13TheDeadEndClosesThenState2OpensIt()
+	public void Level14StartsAtTheOpenDeadEndAndItsScreenSaves15()
 	{
-		Play(12);
-		StoryScr.instance.save(13);
-		Host.Build(() =>
-		{
-			var trap = Scenes.Go("trap").AddComponent<Triger14bscr>();
-			trap.lt = Text("say");
-			trap.go1 = Scenes.Go("wall1", null, 28.91f, -3, false);
-			trap.go2 = Scenes.Go("wall2", null, 28.87f, 3, false);
-			trap.go1.AddComponent<PositionMovingScr>();
-			trap.go2.AddComponent<PositionMovingScr>();
-		});
-		Send("trap", "OnTriggerEnter2D", HeroCollider());
-		Assert.True(Find("wall1").activeSelf && Find("wall2").activeSelf);
-		Assert.Equal("Dead end!", Shown("say"));
-		Host.Frames(101);
-		Assert.Equal("Maybe you need some help?", Shown("say"));
-		Send("trap", "state2");
-		Host.Frames(80);
-		Assert.Equal(new Vector3(28.91f, -10, 0), Find("wall1").transform.position);
-		Assert.Equal(new Vector3(28.87f, 10, 0), Find("wall2").transform.position);
+		Play(14);
+		Assert.Equal(new Vector3(16, -3, 0), HeroScr.instance.getPlace());
+		Assert.True(Find("ui/help").activeSelf);
+		Send("story/part13/screen2", "OnTriggerEnter2D", HeroCollider());
+		Assert.Equal(15, Saved());
+		Assert.Equal(new Vector3(31, -3, 0), HeroScr.instance.getPlace());
 	}
 
 	[Fact]

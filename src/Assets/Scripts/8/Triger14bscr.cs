@@ -1,10 +1,15 @@
 using UnityEngine;
 
-public class Triger14bscr : MonoBehaviour
+public class Triger14bscr : partScr
 {
     public LocTextScr lt;
     int state;
     public GameObject go1, go2;
+
+    private void Awake()
+    {
+        partScr.instance = this;
+    }
 
     // Start is called before the first frame update
     void Start()
@@ -35,6 +40,12 @@ public class Triger14bscr : MonoBehaviour
     }
 
     int i;
+
+    public override void doThis(int did = 0)
+    {
+        StoryScr.instance.save(14);
+        state2();
+    }
 
     public void state2()
     {
