@@ -21,7 +21,14 @@ public static class Program
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null)
 		{
-			if (line.Trim() != "") Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			try
+			{
+				if (line.Trim() != "") Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+			{
+				Console.WriteLine("bad command: " + line.Trim());
+			}
 			PlayerPrefs.Save();
 		}
 		Host.Shutdown();
@@ -62,7 +69,13 @@ public static class Program
 		object arg = w.Length < 4 ? null : w[3];
 		if (w.Length > 3 && w[3].StartsWith("@"))
 		{
-			var other = Host.Find(w[3].Substring(1)).GetComponent<Collider2D>();
+			GameObject found = Host.Find(w[3].Substring(1));
+			if (found == null)
+			{
+				Console.WriteLine("no object " + w[3].Substring(1));
+				return;
+			}
+			var other = found.GetComponent<Collider2D>();
 			arg = w[2].Contains("Collision") ? new Collision2D(other) : (object)other;
 		}
 		if (Host.Send(target, w[2], arg == null ? new object[0] : new[] { arg }) == 0)

@@ -36,6 +36,16 @@ public class AdsTests : GameTest
 		Assert.Equal(shown, Host.log.FindLast(l => l.StartsWith("ad:")));
 	}
 
+	[Fact]
+	public void ShowingAdsAddsNoMoreRewardHandlers()
+	{
+		Play(20);
+		int handlers = AdColony.Ads.rewardListeners;
+		MyAdsScr.instance.showAd();
+		MyAdsScr.instance.showAd();
+		Assert.Equal(handlers, AdColony.Ads.rewardListeners);
+	}
+
 	[Theory]
 	[InlineData(2, "ad: AdColony YOUR_ADCOLONY_HINT_ZONE_ID")]
 	[InlineData(1, "ad: AdMob rewarded video")]

@@ -375,6 +375,25 @@ public class Chapter01Tests : GameTest
 	}
 
 	[Fact]
+	public void ABallReleasedFromItsBlockRollsWithTheTilt()
+	{
+		Host.Build(() =>
+		{
+			GameObject ball = Scenes.Go("boll", null, 107, 13.5f);
+			ball.AddComponent<SpriteRenderer>();
+			ball.AddComponent<Rigidbody2D>();
+			ball.AddComponent<AudioSource>();
+			Scenes.Go("metal", ball.transform).AddComponent<AudioSource>();
+			ball.AddComponent<BollScr>();
+		});
+		Send("boll", "megablock");
+		Send("boll", "megaunblock");
+		Host.acceleration = new Vector3(1, 0, 0);
+		Host.Frames(5);
+		Assert.True(Find("boll").transform.position.x > 107);
+	}
+
+	[Fact]
 	public void RemovingThePortalSaves33005()
 	{
 		Play(33004);

@@ -179,12 +179,14 @@ public class Chapter23Tests : GameTest
 		Assert.Equal(47, PlayerPrefs.GetInt("save", 0));
 	}
 
-	[Fact]
-	public void AQuietRoomDoesNothingAndLeavingTurnsTheMicrophoneOff()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void AQuietRoomDoesNothingAndLeavingTurnsTheMicrophoneOff(bool asked)
 	{
 		Play(46);
 		BuildPart46();
-		Send("tb", "func1");
+		if (asked) Send("tb", "func1");
 		Host.micLevel = 0.2f;
 		Host.Frames(300);
 		Assert.True(Active("story/part46"));
@@ -241,6 +243,11 @@ public class Chapter23Tests : GameTest
 		Assert.True(Active("glitch"));
 		Assert.Equal(Say("text3_16"), Text("say"));
 		Assert.Equal(new Vector3(0, 1.5f, 0), Find("b5").transform.position);
+		Host.Touch(0, 960, 655, TouchPhase.Began);
+		Host.Frame();
+		Host.Touch(0, 960, 655, TouchPhase.Ended);
+		Host.Frame();
+		Assert.Equal(Say("text3_16"), Text("say"));
 		Host.Frames(440);
 		Assert.True(Active("story/part48"));
 		Assert.False(Active("story/part47"));

@@ -310,6 +310,9 @@ public class MechanicsTests : GameTest
 		Host.Frames(40);
 		Assert.Equal(new Vector3(12, 0, 0), Find("mover").transform.position);
 		Assert.Equal(new Vector3(0, 0, 90), Find("mover").transform.eulerAngles);
+		mover.turnTo(-90, 10);
+		Host.Frames(20);
+		Assert.Equal(new Vector3(0, 0, 270), Find("mover").transform.eulerAngles);
 	}
 
 	[Fact]
@@ -419,7 +422,7 @@ public class MechanicsTests : GameTest
 		Assert.Single(Host.log.FindAll(l => l == "sound door"));
 		Send("door", "OnTriggerExit2D", HeroCollider());
 		Host.Frames(6);
-		Assert.Equal(-16, leaf.eulerAngles.y, 2);
+		Assert.Equal(344, leaf.eulerAngles.y, 2);
 		Host.Frames(5);
 		Assert.Equal(0, leaf.eulerAngles.y);
 		Assert.Equal(0.08f, Find("rustle").GetComponent<AudioSource>().volume, 3);

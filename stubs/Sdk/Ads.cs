@@ -59,6 +59,8 @@ namespace AdColony
 		public static event Action<InterstitialAd> OnExpiring;
 		public static event Action<string, bool, string, int> OnRewardGranted;
 
+		internal static int rewardListeners { get { return OnRewardGranted == null ? 0 : OnRewardGranted.GetInvocationList().Length; } }
+
 		public static void Configure(string appId, AppOptions appOptions, params string[] zoneIds) { }
 
 		public static void RequestInterstitialAd(string zoneId, AdOptions adOptions)
@@ -104,6 +106,8 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { loaded = AdNetwork.adMob; }
 
 		public bool IsLoaded() { return loaded; }
+
+		public void Destroy() { loaded = false; }
 
 		public void Show()
 		{

@@ -130,6 +130,11 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Pending { target = this, method = methodName, due = Time.time + time });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Host.invokes.RemoveAll(p => p.target == this && p.method == methodName);
+		}
+
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -101,6 +101,7 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
+		public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
 
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Transform, RectTransform): parent and children;
-// position is the parent's position plus localPosition; Find takes a child's name (or a path of names).
+// position is the parent's position plus localPosition; eulerAngles reads from 0 to 360, as Unity gives them;
+// Find takes a child's name (or a path of names).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,7 +22,7 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles
 		{
-			get { return parentField == null ? localEulerAngles : parentField.eulerAngles + localEulerAngles; }
+			get { Vector3 a = parentField == null ? localEulerAngles : parentField.eulerAngles + localEulerAngles; return new Vector3(Mathf.Repeat(a.x, 360), Mathf.Repeat(a.y, 360), Mathf.Repeat(a.z, 360)); }
 			set { localEulerAngles = parentField == null ? value : value - parentField.eulerAngles; }
 		}
 

@@ -125,7 +125,10 @@ public class part4scr : MonoBehaviour
         }
         if(preleftCounter > 6)
         {
-            rms.SetActive(false);
+            if(rms != null)
+            {
+                rms.SetActive(false);
+            }
             blocks.SetActive(true);
             StoryUIscr.instance.setUIstate(4);
             SoundBarScr.instance.play(12);

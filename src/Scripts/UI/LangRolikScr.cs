@@ -30,7 +30,7 @@ public class LangRolikScr : MonoBehaviour {
 		if (state == 2)
 		{
 			tr.localPosition = Vector3.MoveTowards(tr.localPosition, Vector3.down*1.5f, spd2);
-			if (tr.position == Vector3.down)
+			if (tr.localPosition == Vector3.down*1.5f)
 				state = -1;
 		}
 		if (state == 3)
@@ -42,7 +42,7 @@ public class LangRolikScr : MonoBehaviour {
 		if (state == 4)
 		{
 			tr.localPosition = Vector3.MoveTowards(tr.localPosition, Vector3.zero, spd2);
-			if (tr.localPosition == Vector3.down)
+			if (tr.localPosition == Vector3.zero)
 				state = 5;
 		}
 	}

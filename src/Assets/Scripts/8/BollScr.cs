@@ -167,19 +167,19 @@ public class BollScr : MonoBehaviour
 
     public void goWin()
     {
-        if(tr.position.x < -1)
+        if(tr.position.x - dx < -1)
         {
             rb.AddForce(Vector2.left * 5);
         }
-        if (tr.position.x > 1)
+        if (tr.position.x - dx > 1)
         {
             rb.AddForce(Vector2.right * 5);
         }
-        if (tr.position.y < -1)
+        if (tr.position.y - dy < -1)
         {
             rb.AddForce(Vector2.down * 5);
         }
-        if (tr.position.y > 1)
+        if (tr.position.y - dy > 1)
         {
             rb.AddForce(Vector2.up * 5);
         }
@@ -237,8 +237,8 @@ public class BollScr : MonoBehaviour
 
     public void megaunblock()
     {
-        block = true;
-        rb.bodyType = RigidbodyType2D.Static;
+        block = false;
+        rb.bodyType = RigidbodyType2D.Dynamic;
     }
 
     public void setPlace(float new_x, float new_y)

@@ -33,6 +33,7 @@ public class GlitchWallScr : MonoBehaviour
                     return;
                 }
                 flag = false;
+                CancelInvoke("setgw1");
                 Invoke("unsetgw1", 1f);
             }
         }

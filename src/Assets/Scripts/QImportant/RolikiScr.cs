@@ -80,7 +80,7 @@ public class RolikiScr : MonoBehaviour
         {
             tr.localPosition = Vector3.MoveTowards(tr.localPosition, Vector3.down, spd2);
 
-            if (tr.position == Vector3.down)
+            if (tr.localPosition == Vector3.down)
             {
                 state = -1;
             }
@@ -100,7 +100,7 @@ public class RolikiScr : MonoBehaviour
         {
             tr.localPosition = Vector3.MoveTowards(tr.localPosition, Vector3.zero, spd2);
 
-            if (tr.localPosition == Vector3.down)
+            if (tr.localPosition == Vector3.zero)
             {
                 state = 5;
             }

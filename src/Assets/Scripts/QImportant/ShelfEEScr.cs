@@ -106,7 +106,7 @@ public class ShelfEEScr : MonoBehaviour
             }
             else
             {
-                if(vec.x < minMaxX.y - 0.5f)
+                if(vec.x < minMaxX.x + 0.5f)
                 {
                     sleva = true;
                 }

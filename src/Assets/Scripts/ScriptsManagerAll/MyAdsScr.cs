@@ -21,6 +21,7 @@ public class MyAdsScr : MonoBehaviour
     private AdColony.InterstitialAd _ad2;
     private GoogleMobileAds.Api.InterstitialAd interstitial;
     private RewardBasedVideoAd rewardBasedVideo;
+    private bool adcolonyListening;
 
     private void Awake()
     {
@@ -31,6 +32,7 @@ public class MyAdsScr : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
 
         AdColony.Ads.Configure(AdcolonyAppId, null, AdcolonyzoneIds);
@@ -62,6 +64,7 @@ public class MyAdsScr : MonoBehaviour
         else if (_ad != null)
         {
             AdColony.Ads.ShowAd(_ad);
+            _ad = null;
         }
         else if (interstitial.IsLoaded())
         {
@@ -80,6 +83,7 @@ public class MyAdsScr : MonoBehaviour
         else if (_ad2 != null)
         {
             AdColony.Ads.ShowAd(_ad2);
+            _ad2 = null;
         }
         else if (rewardBasedVideo.IsLoaded())
         {
@@ -101,7 +105,10 @@ public class MyAdsScr : MonoBehaviour
 
     public void RequestInterstitial()
     {
-
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new GoogleMobileAds.Api.InterstitialAd(AdMobAdId1);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
@@ -142,23 +149,30 @@ public class MyAdsScr : MonoBehaviour
 
     private void AdcolonyRequestSkip()
     {
-        AdColony.Ads.OnRequestInterstitial += (AdColony.InterstitialAd ad) => {
-            if (ad.ZoneId == AdcolonySkipAdId)
-                _ad = ad;
-            else
-            {
-                _ad2 = ad;
-            }
-        };
-
-        AdColony.Ads.OnExpiring += (AdColony.InterstitialAd ad) => {
-            AdColony.Ads.RequestInterstitialAd(ad.ZoneId, null);
-        };
-
-        AdColony.Ads.RequestInterstitialAd(AdcolonySkipAdId, null);
-        AdColony.Ads.OnRewardGranted += (string zoneId, bool success, string name, int amount) =>
+        if (!adcolonyListening)
         {
-            StoryUIscr.instance.showAnswer();
-        };
+            AdColony.Ads.OnRequestInterstitial += (AdColony.InterstitialAd ad) => {
+                if (ad.ZoneId == AdcolonySkipAdId)
+                    _ad = ad;
+                else
+                {
+                    _ad2 = ad;
+                }
+            };
+
+            AdColony.Ads.OnExpiring += (AdColony.InterstitialAd ad) => {
+                AdColony.Ads.RequestInterstitialAd(ad.ZoneId, null);
+            };
+
+            AdColony.Ads.OnRewardGranted += (string zoneId, bool success, string name, int amount) =>
+            {
+                if (success)
+                {
+                    StoryUIscr.instance.showAnswer();
+                }
+            };
+            adcolonyListening = true;
+        }
+        AdColony.Ads.RequestInterstitialAd(AdcolonySkipAdId, null);
     }
 }

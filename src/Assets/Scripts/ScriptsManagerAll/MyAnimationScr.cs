@@ -41,7 +41,10 @@ public class MyAnimationScr : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if (!isActive)
+        {
+            return;
+        }
         timer -= Time.deltaTime;
         if (timer < 0)
         {

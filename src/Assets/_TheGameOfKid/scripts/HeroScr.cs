@@ -139,7 +139,7 @@ public class HeroScr : HeroMainScr {
             anim.SetFloat("speedY", vecAcs.y);
             if (acsSpeed != 0) angel_of_body = c * 36 * vecAcs.x / acsSpeed;
             if (vecAcs.y > acsSpeed / 5) headTr.localEulerAngles = new Vector3(0, 0, 30);
-            else if (vecAcs.y < acsSpeed / 5) headTr.localEulerAngles = new Vector3(0, 0, -12);
+            else if (vecAcs.y < -acsSpeed / 5) headTr.localEulerAngles = new Vector3(0, 0, -12);
             else headTr.localEulerAngles = Vector3.zero;
 
 

@@ -56,7 +56,7 @@ public class MovingScr : MonoBehaviour {
     }
     public void turnTo(float next_ang, float spd) {
         turnSpeed = spd;
-        nextAng = new Vector3(0, 0, next_ang);
+        nextAng = new Vector3(0, 0, Mathf.Repeat(next_ang, 360));
         isAng = true;
     }
     public void setSlowDown(float min_spd = 0.1f) {

@@ -25,6 +25,7 @@ public class SetGameObjectByTimerScr : MonoBehaviour
     {
         if (gos[ii] == null)
         {
+            ii++;
             return;
         }
         gos[ii].SetActive(!gos[ii].activeSelf);

@@ -40,6 +40,7 @@ public class part46scr : partScr
         if (f > 3.5f)
         {
             AndBri.instance.stopMic();
+            flag = true;
             flag2 = true;
             SoundBarScr.instance.play(3);
             Invoke("go47", 1.5f);
@@ -57,7 +58,7 @@ public class part46scr : partScr
 
     private void OnDestroy()
     {
-        if (!flag2)
+        if (!flag)
         {
             AndBri.instance.stopMic();
         }

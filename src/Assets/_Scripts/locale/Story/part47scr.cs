@@ -149,6 +149,7 @@ public class part47scr : partScr
     public void megaclick()
     {
         mc = true;
+        block = true;
         StoryScr.instance.save(48);
         fr1.goIn();
         fr2.goIn();

@@ -30,7 +30,7 @@ public class HelpDragScr : MonoBehaviour {
 			}
 		}
 
-		if (flag) {
+		if (flag && Input.touches.Length > 0) {
 			Touch tt;
 			tt = Input.GetTouch (0);
 			mp = Camera.main.ScreenToWorldPoint(tt.position);
