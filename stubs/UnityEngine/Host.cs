@@ -193,7 +193,7 @@ namespace UnityEngine
 
 		static void RunStarts()
 		{
-			foreach (MonoBehaviour mb in Live().Where(mb => !mb.started))
+			foreach (MonoBehaviour mb in Live().Where(mb => !mb.started && !destroyQueue.Contains(mb.gameObject)))
 			{
 				mb.started = true;
 				Call(mb, "Start", new object[0]);
