@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object): a destroyed object compares equal to null;
-// Destroy takes effect at the end of the frame, and an object waiting for it gets no Start; Instantiate copies a hierarchy with its components.
+// Destroy takes effect at the end of the frame, and an object waiting for it gets no Start;
+// Instantiate copies a hierarchy with its components.
 using System;
 using System.Collections;
 using System.Collections.Generic;
