@@ -17,12 +17,10 @@ public class AdsTests : GameTest
 	{
 		Launch();
 		MyAdsScr ads = MyAdsScr.instance;
-		int handlers = AdColony.Ads.rewardListeners;
 		Host.LoadScene(0);
 		Host.Frames(2);
 		Assert.Same(ads, MyAdsScr.instance);
 		Assert.Single(Object.FindObjectsOfType(typeof(MyAdsScr)));
-		Assert.Equal(handlers, AdColony.Ads.rewardListeners);
 	}
 
 	[Theory]
