@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 19: MyAdsScr tries Unity Ads, then AdColony, then AdMob; a finished rewarded ad shows the answer.</summary>
+/// <summary>MyAdsScr tries Unity Ads, then AdColony, then AdMob; a finished rewarded ad shows the answer.</summary>
 public class AdsTests : GameTest
 {
 	static string Answer()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 14-15: the puzzles of chapter 0 (levels 0-11) and chapter 1 (levels 12-34).</summary>
+/// <summary>The puzzles of chapter 0 (levels 0-11) and chapter 1 (levels 12-34).</summary>
 public class Chapter01Tests : GameTest
 {
 	static LocTextScr Text(string name, string text = "1 of 6")

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 16 and 17: the puzzles of chapters 2 and 3, and the piano of level 33005.</summary>
+/// <summary>The puzzles of chapters 2 and 3, and the piano of level 33005.</summary>
 public class Chapter23Tests : GameTest
 {
 	static bool Active(string path)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Job 13: the endings, the end time and the stars.</summary>
+/// <summary>The endings, the end time and the stars.</summary>
 public class EndingTests : GameTest
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18 and 20: the side room and the easter eggs, and the small mechanics that levels reuse.</summary>
+/// <summary>The side room and the easter eggs, and the small mechanics that levels reuse.</summary>
 public class MechanicsTests : GameTest
 {
 	static bool Active(string path)

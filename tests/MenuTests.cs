@@ -5,7 +5,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 1-5, 11 and 12: the start, the menu, its doors, switches, language, shop, erase and rate.</summary>
+/// <summary>The start, the menu, its doors, switches, language, shop, erase and rate.</summary>
 public class MenuTests : GameTest
 {
 	static AudioSource Music()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 6-10: a story level's load, progress, the hero's control, pause and menu, help and skip.</summary>
+/// <summary>A story level's load, progress, the hero's control, pause and menu, help and skip.</summary>
 public class StoryTests : GameTest
 {
 	static Vector3 HeroAt()
