@@ -43,9 +43,9 @@ public class MyFunc
     public static float getAngle(Vector3 v1, Vector3 v2, int type=0)
     {
         if(type == 0)
-            return Mathf.Atan2(v1.y - v2.y, v2.x - v1.x) * 57.29578f;
+            return Mathf.Atan2(v1.y - v2.y, v2.x - v1.x) * Mathf.Rad2Deg;
 
-        return Mathf.Atan2(v1.y - v2.y, v2.x - v1.x) * 57.29578f * -1 + 180;
+        return Mathf.Atan2(v1.y - v2.y, v2.x - v1.x) * Mathf.Rad2Deg * -1 + 180;
     }
 
     public static Vector3 getPos(Vector3 point, float length, float angle)

@@ -28,7 +28,7 @@ public class StartStory : MonoBehaviour {
 	public void RotateCamera(){
 		vec = Input.acceleration;
 		camang = Mathf.Atan2 (vec.x, vec.y);
-		camang *= 57.29578f;
+		camang *= Mathf.Rad2Deg;
 		camang += 180;
 		if (camang < 90) {
 			if (Camera.main.transform.eulerAngles.z > 270) {
