@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class AnimCurtainScr : MonoBehaviour
 {
-    public AnimCurtainScr()
-    {
-
-    }
-
     // Start is called before the first frame update
     void Start()
     {

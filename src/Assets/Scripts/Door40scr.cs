@@ -8,11 +8,6 @@ public class Door40scr : MonoBehaviour
     Transform ltr;
     Vector3 vec;
 
-    public Door40scr()
-    {
-
-    }
-
     // Start is called before the first frame update
     void Start()
     {

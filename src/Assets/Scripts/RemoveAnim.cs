@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class RemoveAnim : MonoBehaviour
 {
-    public RemoveAnim()
-    {
-
-    }
-
     public void removeAnim()
     {
         GetComponent<Animator>().enabled = false;

@@ -7,11 +7,6 @@ public class RemovePortalScr : DoSmthOnScr
     public GameObject cam2;
     public BallDopScr ball;
 
-    public RemovePortalScr()
-    {
-
-    }
-
     public override void doThis(int id)
     {
         SoundBarScr.instance.play(15);

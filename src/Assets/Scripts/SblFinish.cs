@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class SblFinish : MonoBehaviour
 {
-    public SblFinish()
-    {
-
-    }
-
     // Start is called before the first frame update
     void Start()
     {

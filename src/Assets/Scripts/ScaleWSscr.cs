@@ -4,11 +4,6 @@ public class ScaleWSscr : MonoBehaviour
 {
     public GameObject screenStuff;
 
-    public ScaleWSscr()
-    {
-
-    }
-
     private void Awake()
     {
         setScale(transform, screenStuff.transform);

@@ -11,11 +11,6 @@ public class SomeBollLevelScr : DoSmthOnScr
     bool flag2;
     public GameObject mlgEnd;
 
-    public SomeBollLevelScr()
-    {
-
-    }
-
     private void Awake()
     {
         instance = this;

@@ -14,12 +14,7 @@ public class sblIconScr : MonoBehaviour
     float rs = 1, dr = 5;
     Vector3 rotateVec = Vector3.zero;
 
-    public sblIconScr()
-    {
-
-    }
-
-        private void Awake()
+    private void Awake()
     {
         tr = transform;
         sr = GetComponent<SpriteRenderer>();
