@@ -120,7 +120,7 @@ public class FakeLoadScr : MonoBehaviour {
 			if (count == 2) {
 				if(v.x < 0.48 && rope.activeSelf) rope.SetActive (false);
                 if (v.x > 0.48 && !rope.activeSelf) { rope.SetActive(true); rope.GetComponent<LikeRopeScr>().startBlink(); }
-                base.transform.position = new Vector3(-20, CameraFollowScr.instance.getPos().y, base.transform.position.z);
+                transform.position = new Vector3(-20, CameraFollowScr.instance.getPos().y, transform.position.z);
                 go1.SetActive (true);
                 state = 1;
 

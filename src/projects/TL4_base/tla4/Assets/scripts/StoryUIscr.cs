@@ -258,7 +258,7 @@ public class StoryUIscr : MonoBehaviour {
 			bPause.SetActive (true);
 			bHelp.SetActive (true);
 			bRestart.SetActive (false);
-			transform.Find ("preLeft").gameObject.SetActive (true);;
+			transform.Find ("preLeft").gameObject.SetActive (true);
 		}
 		// 4 - show everything inc.left
 		if (new_state == 4) {
@@ -268,7 +268,7 @@ public class StoryUIscr : MonoBehaviour {
 			bPause.SetActive (true);
 			bHelp.SetActive (true);
 			bRestart.SetActive (false);
-			transform.Find ("preLeft").gameObject.SetActive (false);;
+			transform.Find ("preLeft").gameObject.SetActive (false);
 		}
 		// 5 - show everything plus restart
 		if (new_state == 5) {
