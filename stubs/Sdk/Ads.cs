@@ -88,8 +88,6 @@ namespace GoogleMobileAds.Api
 
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
-		public double Amount { get; set; }
 	}
 
 	public static class MobileAds
@@ -133,7 +131,7 @@ namespace GoogleMobileAds.Api
 		{
 			loaded = false;
 			Debug.Log("ad: AdMob rewarded video");
-			OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+			OnAdRewarded?.Invoke(this, new Reward());
 		}
 	}
 }

@@ -53,8 +53,7 @@ public class BallDopScr : MonoBehaviour
         }
         if (flag)
         {
-            Vector3 deltaVector = Input.acceleration;
-            vec = deltaVector * spd;
+            vec = Input.acceleration * spd;
             rb.AddForce(vec);
         }
     }

@@ -11,8 +11,7 @@ public class ScaleWSscr : MonoBehaviour
 
     public void setScale(Transform tr1, Transform tr2)
     {
-        float newScale = 0f;
-        newScale = tr2.GetComponent<RectTransform>().sizeDelta.x / (1920f / (CameraScr.nw * 2f));
+        float newScale = tr2.GetComponent<RectTransform>().sizeDelta.x / (1920f / (CameraScr.nw * 2f));
         tr1.localScale = new Vector3(newScale, newScale, 1f);
     }
 }

@@ -126,8 +126,6 @@ public class MyAdsScr : MonoBehaviour
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
         StoryUIscr.instance.showAnswer();
     }
 

@@ -12,8 +12,7 @@ public class WaterB : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		float forceFactor;
-		forceFactor = 1f - ((transform.position.y - waterLevel) / fh);
+		float forceFactor = 1f - ((transform.position.y - waterLevel) / fh);
 
 		if (forceFactor > 0f)
 		{

@@ -9,8 +9,7 @@ public class GameTimeScr : MonoBehaviour
 
     public void setTime()
     {
-        float sec = MyConst.endTime;
-        int ff = (int)sec;
+        int ff = (int)MyConst.endTime;
         int secinmin = ff % 60;
         int minutes = ((ff / 60) % 60);
         int h = (ff / 3600);

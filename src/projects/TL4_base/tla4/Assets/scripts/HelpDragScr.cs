@@ -31,8 +31,7 @@ public class HelpDragScr : MonoBehaviour {
 		}
 
 		if (flag && Input.touches.Length > 0) {
-			Touch tt;
-			tt = Input.GetTouch (0);
+			Touch tt = Input.GetTouch (0);
 			mp = Camera.main.ScreenToWorldPoint(tt.position);
 			float dist = MyFunc.dist (mp, tr.position);
 

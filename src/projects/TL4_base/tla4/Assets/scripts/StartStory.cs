@@ -44,8 +44,7 @@ public class StartStory : MonoBehaviour {
 	public void setScale(Transform tr1, Transform tr2){
 		vec = Camera.main.ScreenToWorldPoint (tr2.position);
 		vec.z = 0;
-		float sss = 0;
-		sss = tr2.GetComponent<RectTransform> ().sizeDelta.x / (1920 / (CameraScr.nw * 2));
-		tr1.localScale = new Vector3 (sss, sss, 1);
+		float newScale = tr2.GetComponent<RectTransform> ().sizeDelta.x / (1920 / (CameraScr.nw * 2));
+		tr1.localScale = new Vector3 (newScale, newScale, 1);
 	}
 }
