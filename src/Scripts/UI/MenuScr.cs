@@ -62,25 +62,25 @@ public class MenuScr : DoSmthOnScr {
 
 		checkdonate();
 
-		int saver = 0;
+		int count = 0;
 		for (int i = 1; i < 7; i++)
 		{
 			if (PlayerPrefs.GetInt("star" + i.ToString(), 0) == 1)
 			{
-				saver++;
+				count++;
 			}
 		}
-		tm_star.text = saver.ToString() + "/6";
+		tm_star.text = count.ToString() + "/6";
 		tt2.text = tm_star.text;
-		saver = 0;
+		count = 0;
 		for (int i = 1; i < 4; i++)
 		{
 			if (PlayerPrefs.GetInt("fin" + i.ToString(), 0) == 1)
 			{
-				saver++;
+				count++;
 			}
 		}
-		tm_fin.text = saver.ToString() + "/3";
+		tm_fin.text = count.ToString() + "/3";
 		tt1.text = tm_fin.text;
 
 		if(tm_fin.text == "3/3" && tm_star.text == "6/6")
@@ -212,13 +212,13 @@ public class MenuScr : DoSmthOnScr {
 
 	public bool moreThanOrEq(int s_lvl)
 	{
-		int saver = MyConst.nowLevel;
+		int nl = MyConst.nowLevel;
 		if(MyConst.nowLevel < 1000)
-			saver *= 1000;
+			nl *= 1000;
 
 		if(s_lvl < 1000)
 			s_lvl *= 1000;
-		return saver >= s_lvl;
+		return nl >= s_lvl;
 	}
 
 	public void clkLang()
@@ -307,7 +307,7 @@ public class MenuScr : DoSmthOnScr {
 	{
 		if (id == 0)
 		{
-			int saver = 2;
+			int sceneId = 2;
 
 			if(MyConst.donate_door != 0)
 			{
@@ -320,18 +320,18 @@ public class MenuScr : DoSmthOnScr {
 
 			if (moreThanOrEq(46))
 			{
-				saver = 5;
+				sceneId = 5;
 			}
 			else if (moreThanOrEq(35))
 			{
-				saver = 4;
+				sceneId = 4;
 			}
 			else if (moreThanOrEq(12))
 			{
-				saver = 3;
+				sceneId = 3;
 			}
 
-			SceneManager.LoadScene(saver);
+			SceneManager.LoadScene(sceneId);
 		}
 		if (id == 1)
 		{
@@ -379,14 +379,14 @@ public class MenuScr : DoSmthOnScr {
 
 	public bool moreThan(int ask_lvl)
 	{
-		float saver = MyConst.nowLevel;
-		float saver2 = ask_lvl;
+		float lvl1 = MyConst.nowLevel;
+		float lvl2 = ask_lvl;
 		if(MyConst.nowLevel < 1000)
-			saver *= 1000;
+			lvl1 *= 1000;
 		
 		if(ask_lvl < 1000)
-			saver2 *= 1000;
-		return saver <= saver2;
+			lvl2 *= 1000;
+		return lvl1 <= lvl2;
 	}
 
 	public void playSound(int sound_id)

@@ -4,14 +4,14 @@ public class RemoveByLastLevelScr : MonoBehaviour {
 
 	public bool moreThan(int ask_lvl)
 	{
-		float saver = id;
-		float saver2 = ask_lvl;
+		float lvl1 = id;
+		float lvl2 = ask_lvl;
 		if(id < 1000)
-			saver *= 1000;
+			lvl1 *= 1000;
 		
 		if(ask_lvl < 1000)
-			saver2 *= 1000;
-		return saver <= saver2;
+			lvl2 *= 1000;
+		return lvl1 <= lvl2;
 	}
 
 	public int id;

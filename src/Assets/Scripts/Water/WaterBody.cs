@@ -36,14 +36,14 @@ public class WaterBody : MonoBehaviour {
 				rb.velocity = new Vector2(rb.velocity.x, 4);
 			if(Mathf.Abs(rb.velocity.x) > 0)
 			{
-				float qq = rb.velocity.x - xRes;
+				float xSpeed = rb.velocity.x - xRes;
 				if (rb.velocity.x < 0)
 				{
-					qq = rb.velocity.x + xRes;
+					xSpeed = rb.velocity.x + xRes;
 				}
-				if (Mathf.Abs(qq) <= xRes * 2)
-					qq = 0;
-				rb.velocity = new Vector2(qq, rb.velocity.y);
+				if (Mathf.Abs(xSpeed) <= xRes * 2)
+					xSpeed = 0;
+				rb.velocity = new Vector2(xSpeed, rb.velocity.y);
 			}
 		}
 

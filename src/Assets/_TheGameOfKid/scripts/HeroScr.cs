@@ -409,10 +409,10 @@ public class HeroScr : HeroMainScr {
         rb.velocity = spdVec;
     }
     public void setInvise(float new_alp) {
-        for (int A = 0; A < tr.GetComponentsInChildren<SpriteRenderer>(true).Length; A++) {
-            Color vec = tr.GetComponentsInChildren<SpriteRenderer>(true)[A].color;
-            vec.a = new_alp;
-            tr.GetComponentsInChildren<SpriteRenderer>(true)[A].color = vec;
+        for (int i = 0; i < tr.GetComponentsInChildren<SpriteRenderer>(true).Length; i++) {
+            Color clr = tr.GetComponentsInChildren<SpriteRenderer>(true)[i].color;
+            clr.a = new_alp;
+            tr.GetComponentsInChildren<SpriteRenderer>(true)[i].color = clr;
         }
 
     }

@@ -66,12 +66,12 @@ public class part1Scr : partScr{
 		if (did == 0) {
 			if(StoryScr.instance.nowLevel != 7001)
 				wall.SetActive (true);
-			char[] lt3c = lt3.getTM ().text.ToCharArray ();
-			lt3c [0] = '5';
-			lt3.getTM ().text = new string(lt3c);
-			lt3c = lt2.getTM ().text.ToCharArray ();
-			lt3c [0] = '6';
-			lt2.getTM ().text = new string(lt3c);
+			char[] chars = lt3.getTM ().text.ToCharArray ();
+			chars [0] = '5';
+			lt3.getTM ().text = new string(chars);
+			chars = lt2.getTM ().text.ToCharArray ();
+			chars [0] = '6';
+			lt2.getTM ().text = new string(chars);
 			lt1.setText ("text0_17");
 			txt1.SetActive (false);
             if(StoryScr.instance.nowLevel < 7) txt2.SetActive (true);

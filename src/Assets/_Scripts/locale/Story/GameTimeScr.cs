@@ -9,29 +9,29 @@ public class GameTimeScr : MonoBehaviour
 
     public void setTime()
     {
-        int ff = (int)MyConst.endTime;
-        int secinmin = ff % 60;
-        int minutes = ((ff / 60) % 60);
-        int h = (ff / 3600);
+        int total = (int)MyConst.endTime;
+        int secinmin = total % 60;
+        int minutes = ((total / 60) % 60);
+        int h = (total / 3600);
 
         string res;
-        string zerozero = string.Empty;
-        string zero = string.Empty;
+        string secZero = string.Empty;
+        string minZero = string.Empty;
         if (minutes < 10)
         {
-            zero = "0";
+            minZero = "0";
         }
         if (secinmin < 10)
         {
-            zerozero = "0";
+            secZero = "0";
         }
         if (h > 0)
         {
-            res = h.ToString() + ":" + zero + minutes.ToString() + ":" + zerozero + secinmin.ToString();
+            res = h.ToString() + ":" + minZero + minutes.ToString() + ":" + secZero + secinmin.ToString();
         }
         else
         {
-            res = minutes.ToString() + ":" + zerozero + secinmin.ToString();
+            res = minutes.ToString() + ":" + secZero + secinmin.ToString();
         }
 
         GetComponent<TextMesh>().text = res;
